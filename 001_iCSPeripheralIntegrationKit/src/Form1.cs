@@ -16,6 +16,13 @@ namespace iCS_Peripheral_Integration_Kit
         public Form1()
         {
             InitializeComponent();
+            comboBoxPlatform.SelectedIndex = iSelectedPlatform;
+        }
+
+        private void comboBoxPlatform_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            iSelectedPlatform = comboBoxPlatform.SelectedIndex;
+            sSelectedPlatform = (String)comboBoxPlatform.SelectedItem;
         }
 
         private void buttonNext_Click(object sender, EventArgs e)
