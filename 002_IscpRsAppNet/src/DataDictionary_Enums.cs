@@ -13,6 +13,22 @@ namespace IscpRsApp_Net
 		SetupReadCommand  = 2   //Read only access, can not change anything
 	}
 
+	/// <summary>
+	/// Return codes of the driver's entry points.
+	/// </summary>
+	public enum Error
+	{
+		Success = 0
+	}
+
+	/// <summary>
+	/// Return codes of the driver's barcode data calls.
+	/// </summary>
+	public enum ReturnValues
+	{
+		IS_OK = 0
+	}
+
 	public enum Compression
 	{
 		None = 0, //No compression

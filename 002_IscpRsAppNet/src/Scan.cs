@@ -192,6 +192,25 @@ namespace IscpRsApp_Net
 		{
 			if (this.txtRawCommand.Text != null && this.txtRawCommand.Text != String.Empty)
 			{
+				// The command is typed as hex bytes separated by spaces, e.g. "20 40 01".
+				String[] hexBytes = this.txtRawCommand.Text.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				Byte[] rawCommand = new Byte[hexBytes.Length];
+				try
+				{
+					for (int i = 0; i < hexBytes.Length; i++)
+						rawCommand[i] = Convert.ToByte(hexBytes[i], 16);
+				}
+				catch (Exception)
+				{
+					this.lblStatusValue.Text = "Invalid command: " + this.txtRawCommand.Text;
+					return;
+				}
+
+				// SendCommand leaves responseLength at 0 when the driver fails the command.
+				Byte[] responseData = new Byte[64];
+				UInt32 responseLength = 0;
+				IscpLogic.GetInstance().SendCommand(rawCommand, CommandType.ControlCommand, ref responseData, ref responseLength);
+				this.lblStatusValue.Text = (responseLength != 0) ? "Command sent" : "Command failed";
 			}
 		}
 	}

@@ -393,11 +393,11 @@ namespace IscpRsApp_Net
             // The Custom entry carries zero width and height, so its dimensions do not come from
             // this list.
             m_Sizes = new System.Collections.ArrayList();
-            m_Sizes.Add(new SizeConfig("Full Image", 752, 480, ImageSize.FullImage));
-            m_Sizes.Add(new SizeConfig("VGA", 640, 480, ImageSize.VGA));
-            m_Sizes.Add(new SizeConfig("Half-VGA", 320, 240, ImageSize.HalfVGA));
-            m_Sizes.Add(new SizeConfig("QVGA", 160, 120, ImageSize.QVGA));
-            m_Sizes.Add(new SizeConfig("Thumbnail", 80, 60, ImageSize.Thumbnail));
+            m_Sizes.Add(new SizeConfig("Full Image", 480, 752, ImageSize.FullImage));
+            m_Sizes.Add(new SizeConfig("VGA", 480, 640, ImageSize.VGA));
+            m_Sizes.Add(new SizeConfig("Half-VGA", 240, 320, ImageSize.HalfVGA));
+            m_Sizes.Add(new SizeConfig("QVGA", 120, 160, ImageSize.QVGA));
+            m_Sizes.Add(new SizeConfig("Thumbnail", 60, 80, ImageSize.Thumbnail));
             m_Sizes.Add(new SizeConfig("Custom", 0, 0, ImageSize.Custom));
         }      
 

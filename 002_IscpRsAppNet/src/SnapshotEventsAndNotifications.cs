@@ -181,7 +181,7 @@ namespace IscpRsApp_Net {
 
             //Save the synchronous selection
             byte[] bData = new byte[] { (byte)'j', (byte)'q',
-                                     (bSynchronous == true) ? (byte)0x00 : (byte)0x01};
+                                     (bSynchronous == true) ? (byte)0x01 : (byte)0x00};
 
              IscpLogic.GetInstance().SendCommand(bData,
                         CommandType.SetupWriteCommand, ref recBuf, ref recLth);

@@ -246,10 +246,11 @@ namespace IscpRsApp_Net
             m_bCode39Enabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadCode39);
             m_bCode93Enabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadCode93);
             m_bCode128Enabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadCode128);
+            m_bDutchPostEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadDutchPost);
             m_bEANUPCEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadEAN13);
             // Only Composite AB is asked; Composite C is not checked here.
             m_bGS1CompEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadGS1Composite_AB);
-            m_bGS1DatabarEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadGS1_128);
+            m_bGS1DatabarEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadDatabarOmniDirectional);
             m_bInfomailEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadInfomail);
             m_bInterleaved20f5Enabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadInterleaved2of5);
             m_bJapanPostEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadJapanPost);
