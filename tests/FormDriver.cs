@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,6 +24,33 @@ namespace Tests
         public static void Click(Control form, string name)
         {
             Find<Button>(form, name).PerformClick();
+        }
+
+        /// <summary>
+        /// Calls open, which shows a modal dialog of type T; runs act on the dialog once it is
+        /// shown, then closes it. A failure inside act is thrown here.
+        /// </summary>
+        public static void WithDialog<T>(Action open, Action<T> act) where T : Form
+        {
+            ExceptionDispatchInfo failure = null;
+            bool shown = false;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null) return;
+                    timer.Stop();
+                    shown = true;
+                    try { act(dialog); }
+                    catch (Exception e) { failure = ExceptionDispatchInfo.Capture(e); }
+                    dialog.Close();
+                };
+                timer.Start();
+                open();
+            }
+            Assert.True(shown, typeof(T).Name + " was not shown");
+            if (failure != null) failure.Throw();
         }
 
         /// <summary>

@@ -3,9 +3,10 @@
  *   two bytes followed by the stored value. The snapshot settings start at the defaults of
  *   SnapshotConfigData.ReadInitialConfiguration; any other setting not yet written reads 0.
  * - The trigger command (0x20 0x40 0x01) decodes the next line of the text file that the
- *   environment variable ISDC_BARCODE_FILE names (the first line again after the last) and posts
- *   WM_ISCP_FRAME with wParam 0x60 to the window given to MessageIdentify; GetBarcodeData answers
- *   the barcode as a 2-byte big-endian length followed by its text.
+ *   environment variable ISDC_BARCODE_FILE names (from its first line at each Connect, and again
+ *   after the last) and posts WM_ISCP_FRAME with wParam 0x60 to the window given to
+ *   MessageIdentify; GetBarcodeData answers the barcode as a 2-byte big-endian length followed
+ *   by its text.
  * - ImageDataRead answers a frame: a 12-byte image data header, a 12-byte image header and a
  *   JPEG picture of the configured width and height (a pattern that moves with each frame).
  * - With ISDC_NO_ENGINE set in the environment, Connect fails as with no engine on the port.
@@ -114,6 +115,7 @@ uint16_t Connect(void)
     if (getenv("ISDC_NO_ENGINE"))
         return DLLE_NO_DEVICE;
     connected = 1;
+    trigger_count = 0;
     return DLLE_SUCCESS;
 }
 
