@@ -9,6 +9,9 @@
  *   by its text.
  * - ImageDataRead answers a frame: a 12-byte image data header, a 12-byte image header and a
  *   JPEG picture of the configured width and height (a pattern that moves with each frame).
+ * - For 004's wrapper: StatusRead answers the command bytes and two status bytes, then (for
+ *   0x30 0xC0) the product name; GetRawData the last barcode's text; GetBarcodeDataEx a 13-byte
+ *   header whose byte 8 is the barcode's length, then its text; GetImageData a new frame.
  * - With ISDC_NO_ENGINE set in the environment, Connect fails as with no engine on the port.
  * All multi-byte values are big-endian. */
 #include <stdint.h>
@@ -25,6 +28,8 @@ enum { DLLE_SUCCESS, DLLE_INVALID_BUFFER, DLLE_OUTPUT_BUFFER_TOO_SMALL, DLLE_REG
 #define MAX_SETTINGS   256
 #define MAX_VALUE      128
 #define MAX_BARCODE    1024
+#define PRODUCT_NAME  "Scan engine stand-in"
+#define DLL_VERSION   "1.0 stand-in"
 #define KEY(a, b)      ((uint16_t)((a) << 8 | (b)))
 
 /* From coredll, the stand-in operating system. */
@@ -259,4 +264,66 @@ uint16_t ImageDataRead(const uint8_t *in, uint32_t inSize, uint8_t *out, uint32_
     }
     free(jpeg);
     return result;
+}
+
+uint16_t Deinitialize(void)
+{
+    initialised = connected = 0;
+    return DLLE_SUCCESS;
+}
+
+uint16_t GetDllVersion(uint8_t *out, uint32_t outSize, uint32_t *copied)
+{
+    *copied = 0;
+    if (sizeof DLL_VERSION - 1 > outSize)
+        return DLLE_OUTPUT_BUFFER_TOO_SMALL;
+    memcpy(out, DLL_VERSION, sizeof DLL_VERSION - 1);
+    *copied = sizeof DLL_VERSION - 1;
+    return DLLE_SUCCESS;
+}
+
+uint16_t StatusRead(const uint8_t *in, uint32_t inSize, uint8_t *out, uint32_t outSize, uint32_t *copied)
+{
+    size_t name_len = inSize >= 2 && in[0] == 0x30 && in[1] == 0xC0 ? sizeof PRODUCT_NAME - 1 : 0;
+    *copied = 0;
+    if (!connected)
+        return DLLE_NO_DEVICE;
+    if (!in || inSize < 2)
+        return DLLE_INVALID_BUFFER;
+    if (4 + name_len > outSize)
+        return DLLE_OUTPUT_BUFFER_TOO_SMALL;
+    out[0] = in[0];
+    out[1] = in[1];
+    out[2] = out[3] = 0;
+    memcpy(out + 4, PRODUCT_NAME, name_len);
+    *copied = (uint32_t)(4 + name_len);
+    return DLLE_SUCCESS;
+}
+
+uint16_t GetRawData(uint8_t *out, uint32_t outSize, uint32_t *copied)
+{
+    *copied = 0;
+    if (barcode_len > outSize)
+        return DLLE_OUTPUT_BUFFER_TOO_SMALL;
+    memcpy(out, barcode, barcode_len);
+    *copied = (uint32_t)barcode_len;
+    return DLLE_SUCCESS;
+}
+
+uint16_t GetBarcodeDataEx(uint8_t *out, uint32_t outSize, uint32_t *copied)
+{
+    size_t len = barcode_len > 255 ? 255 : barcode_len;
+    *copied = 0;
+    if (13 + len > outSize)
+        return DLLE_OUTPUT_BUFFER_TOO_SMALL;
+    memset(out, 0, 13);
+    out[8] = (uint8_t)len;
+    memcpy(out + 13, barcode, len);
+    *copied = (uint32_t)(13 + len);
+    return DLLE_SUCCESS;
+}
+
+uint16_t GetImageData(uint8_t *out, uint32_t outSize, uint32_t *copied)
+{
+    return ImageDataRead(NULL, 0, out, outSize, copied);
 }
