@@ -77,7 +77,7 @@ namespace iCS_Peripheral_Integration_Kit
             this.MaximizeBox = false;
             this.Name = "Form1";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "iCS Peripheral Integration Kit";
+            this.Text = "Peripheral Driver Setup";
             this.ResumeLayout(false);
             this.PerformLayout();
         }
