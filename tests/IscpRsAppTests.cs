@@ -115,6 +115,43 @@ namespace Tests
         }
 
         [Fact]
+        public void ScannerSetupDoneDiscardsEditsAfterAskingAndOpensAgainUnchanged()
+        {
+            Connect();
+            int prompts = 0;
+            using (Timer answerYes = new Timer { Interval = 50 })
+            {
+                answerYes.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Unsaved Changes");
+                    if (box == null) return;
+                    prompts++;
+                    box.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
+                };
+                answerYes.Start();
+                bool bpo = false;
+                WithDialog<SymbologyConfig>(() => Click(app, "btnSymbologySetup"), setup =>
+                {
+                    CheckBox box = Find<CheckBox>(setup, "chkBPO");
+                    bpo = box.Checked;
+                    box.CheckState = bpo ? CheckState.Unchecked : CheckState.Checked;
+                    Click(setup, "btnDone");
+                    Assert.False(setup.Visible);
+                    Assert.Equal(bpo, box.Checked);
+                });
+                Assert.Equal(1, prompts);
+
+                // ISCPApp shows the same SymbologyConfig again: nothing edited, so Done closes without asking.
+                WithDialog<SymbologyConfig>(() => Click(app, "btnSymbologySetup"), setup =>
+                {
+                    Click(setup, "btnDone");
+                    Assert.False(setup.Visible);
+                });
+                Assert.Equal(1, prompts);
+            }
+        }
+
+        [Fact]
         public void EverySymbologyStateSavedIsReadBack()
         {
             Connect();

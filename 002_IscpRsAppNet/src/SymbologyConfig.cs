@@ -82,9 +82,10 @@ namespace IscpRsApp_Net
                 if (sResult == DialogResult.Yes)
                 {
                     // Puts fields and boxes back to the last read or saved values before closing.
-                    // This may set m_bChangesMade again through the handlers, but the form is
-                    // closing.
+                    // The handlers set m_bChangesMade again, and the same form is shown again
+                    // later, so the flag is cleared as in the constructor.
                     RestoreInitialState();
+                    m_bChangesMade = false;
                     this.Close();
                 }
             }
