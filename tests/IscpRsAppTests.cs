@@ -123,17 +123,16 @@ namespace Tests
             {
                 answerYes.Tick += delegate
                 {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Unsaved Changes");
-                    if (box == null) return;
+                    Form prompt = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Unsaved Changes");
+                    if (prompt == null) return;
                     prompts++;
-                    box.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
+                    prompt.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
                 };
                 answerYes.Start();
-                bool bpo = false;
                 WithDialog<SymbologyConfig>(() => Click(app, "btnSymbologySetup"), setup =>
                 {
                     CheckBox box = Find<CheckBox>(setup, "chkBPO");
-                    bpo = box.Checked;
+                    bool bpo = box.Checked;
                     box.CheckState = bpo ? CheckState.Unchecked : CheckState.Checked;
                     Click(setup, "btnDone");
                     Assert.False(setup.Visible);
