@@ -132,6 +132,42 @@ namespace Tests
         }
 
         [Fact]
+        public void NextStopsAtAPackageThatFailsAndShowsTheErrorInsteadOfCompleting()
+        {
+            // A folder where the VFD driver's installer is written makes writing it fail.
+            string blocked = Path.Combine(Application.StartupPath, "PL23XX_M_LogoDriver_Setup_40100_20230307.exe");
+            Directory.CreateDirectory(blocked);
+            try
+            {
+                PeripheralForm page = Next(2);
+                Packages(page)[1].Checked = true;
+                int prompts = 0;
+                using (Timer answer = new Timer { Interval = 50 })
+                {
+                    answer.Tick += delegate
+                    {
+                        Form prompt = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+                        if (prompt == null) return;
+                        prompts++;
+                        prompt.Close();
+                    };
+                    answer.Start();
+                    Click(page, "buttonNext");
+                    PumpUntil(() => prompts == 1 && Find<Button>(page, "buttonNext").Enabled, 10000);
+                }
+
+                Assert.True(Find<GroupBox>(page, "groupBox1").Enabled);
+                Assert.True(Find<Button>(page, "buttonBack").Enabled);
+                Assert.True(Find<Button>(page, "buttonExit").Enabled);
+                Assert.Empty(Application.OpenForms.OfType<CompleteForm>());
+            }
+            finally
+            {
+                Directory.Delete(blocked);
+            }
+        }
+
+        [Fact]
         public void BackReturnsToForm1AndNextBuildsTheListAfresh()
         {
             PeripheralForm page = Next(4);

@@ -547,6 +547,18 @@ namespace iCS_Peripheral_Integration_Kit
 
         void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A package that failed to extract or run ends the work: its error is shown and the
+            // list and buttons are enabled again instead of reporting the installation as done.
+            if (e.Error != null)
+            {
+                MessageBox.Show("Installation failed: " + e.Error.Message);
+                groupBox1.Enabled = true;
+                buttonBack.Enabled = true;
+                buttonNext.Enabled = true;
+                buttonExit.Enabled = true;
+                return;
+            }
+
             // The form is hidden rather than closed because CompleteForm receives it as a
             // reference.
             this.Hide();

@@ -87,6 +87,7 @@ namespace iCS_Peripheral_Integration_Kit
                     p.Start();
                     // Waiting keeps the installer file unlocked before it is deleted below.
                     p.WaitForExit();
+                    p.Dispose();
                 }
                  
                 // Only the bundled package is removed; extracted files stay.
