@@ -65,6 +65,7 @@ namespace IscpRsApp_Net {
             // This is modal, so the click handler returns only after the settings dialog is
             // closed.
             snapshotSettings.ShowDialog();
+            snapshotSettings.Dispose();
         }
 
         /// <summary>
@@ -86,6 +87,9 @@ namespace IscpRsApp_Net {
             if(open.FileName!=null &&open.FileName.Length>0)
             {	
                 Bitmap bmp=new Bitmap(open.FileName);
+                // The image shown before is released, and with it the file it was loaded from.
+                if (picImage.Image != null)
+                    picImage.Image.Dispose();
                 picImage.Image = (Image)bmp;
             }
         }
@@ -106,7 +110,7 @@ namespace IscpRsApp_Net {
                 save.ShowDialog();
                 // An empty name means the dialog was cancelled and no file is written.
                 if(save.FileName!=null && save.FileName.Length>0)
-                    picImage.Image.Save(save.FileName, ImageFormat.Bmp);
+                    picImage.Image.Save(save.FileName, save.FilterIndex == 2 ? ImageFormat.Jpeg : ImageFormat.Bmp);
             }
         }
 
@@ -329,8 +333,11 @@ namespace IscpRsApp_Net {
 
                 //Render the image
                 picImage.SizeMode=PictureBoxSizeMode.StretchImage;
-                // The Bitmap is created from the stream before the writer and stream are closed.
-                picImage.Image = new Bitmap(memStream);
+                // The stream is decoded from its start, and the picture shown is a copy, so it
+                // does not depend on the stream, which is closed below.
+                memStream.Position = 0;
+                using (Bitmap decoded = new Bitmap(memStream))
+                    picImage.Image = new Bitmap(decoded);
                 binWriter.Close();
                 memStream.Close();
             }

@@ -98,6 +98,7 @@ namespace IscpRsApp_Net {
         {
             SnapshotEventsAndNotifications events = new SnapshotEventsAndNotifications(m_SnapshotConfigData);
             events.ShowDialog();
+            events.Dispose();
         }
 
         /// <summary>

@@ -211,10 +211,10 @@ namespace IscpRsApp_Net
                             snapshotCanvasLength += Marshal.ReadByte(data, 10);
 
                             int extDataLength = 0;
-                            // Four fields are summed, for example 20 + 5 + 0 + 0 = 25 bytes copied
-                            // from offset 13, so 25 + 13 must fit in the buffer. The sum is taken
-                            // in int, so four 16-bit values cannot overflow it.
-                            extDataLength = barcodeDetailsLength + symbologyDetailsLength + sampleCanvasLength + snapshotCanvasLength;
+                            // Five fields are summed, for example 8 + 20 + 5 + 0 + 0 = 33 bytes
+                            // copied from offset 13, so 33 + 13 must fit in the buffer. The sum is
+                            // taken in int, so five 16-bit values cannot overflow it.
+                            extDataLength = barcodeLength + barcodeDetailsLength + symbologyDetailsLength + sampleCanvasLength + snapshotCanvasLength;
 
                             if (extDataLength >= 0 && extDataLength + 13 <= bufferSize)
                             {
