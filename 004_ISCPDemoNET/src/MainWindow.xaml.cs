@@ -124,6 +124,13 @@ public partial class MainWindow : Window
       //  Setting the Scanner Configuration with the recommended values
       //
       ScannerCfg();
+      // A configuration the scanner did not take is reported, and the device buttons stay
+      // disabled; Disconnect still closes the connection.
+      if (m_Error != 0)
+      {
+        MessageError(m_Error);
+        return;
+      }
 
       //
       //  Getting the product code, for displaying the type of product in the application
@@ -131,7 +138,13 @@ public partial class MainWindow : Window
       nBytesInInputBuffer = 0;
       InputBuffer[nBytesInInputBuffer++] = 0x30;
       InputBuffer[nBytesInInputBuffer++] = 0xC0;
-      m_Isdc.StatusRead(InputBuffer, nBytesInInputBuffer, OutputBuffer, out nBytesReturned);
+      m_Error = m_Isdc.StatusRead(InputBuffer, nBytesInInputBuffer, OutputBuffer, out nBytesReturned);
+      // A failed read, or a reply too short to hold the 4 bytes skipped below, names no product.
+      if (m_Error != 0 || nBytesReturned < 4)
+      {
+        MessageError(m_Error);
+        return;
+      }
 
       // The first 4 bytes of the status reply are skipped. Only the rest is shown as the product
       // name.
@@ -235,7 +248,7 @@ public partial class MainWindow : Window
     InputBuffer[nBytesInInputBuffer++] = 0x00;
     InputBuffer[nBytesInInputBuffer++] = 0x00;
     InputBuffer[nBytesInInputBuffer++] = 0x00;
-    // The result is stored in m_Error, but it is not checked here or by the caller.
+    // The result is stored in m_Error, which the caller checks.
     m_Error = m_Isdc.SetupWrite(InputBuffer, nBytesInInputBuffer, OutputBuffer, out nBytesReturned);
   }
 
@@ -322,8 +335,9 @@ public partial class MainWindow : Window
       //
       if (wParam.ToInt32() == 0x71)
       {
-        m_Isdc.GetImageData(ImageBuffer, out nBytesReturned);
-        DisplayImage(ImageBuffer,nBytesReturned);
+        // A failed read leaves the image shown as it was.
+        if (m_Isdc.GetImageData(ImageBuffer, out nBytesReturned) == 0)
+          DisplayImage(ImageBuffer,nBytesReturned);
       }
       if (wParam.ToInt32() == 0x64)
       {
@@ -356,9 +370,9 @@ public partial class MainWindow : Window
     int AEQuality = buffer[16];
 
     tmp = buffer[12] << 8 & 0xFF00;
-    Width = tmp | buffer[13];
+    int ImageWidth = tmp | buffer[13];
     tmp = buffer[14] << 8 & 0xFF00;
-    Height = tmp | buffer[15];
+    int ImageHeight = tmp | buffer[15];
     int DecodeStatus = buffer[23] & 0xFF;
     int Symb = buffer[22] << 8 & 0xFF00;
     int Length = buffer[21] << 16 & 0xFF0000;
@@ -413,6 +427,11 @@ public partial class MainWindow : Window
     InputBuffer[nBytesInInputBuffer++] = 0x01;
     // The trigger must be armed first, so that an image exists before it is read back.
     m_Error = m_Isdc.ControlCommand(InputBuffer, nBytesInInputBuffer, OutputBuffer, out nBytesReturned);
+    if (m_Error != 0)
+    {
+      MessageError(m_Error);
+      return;
+    }
 
     //
     //  Requesting to read the Image always at the beginning
@@ -420,7 +439,12 @@ public partial class MainWindow : Window
     buffer[0] = 1;
     // This reads the image directly, so DisplayImage runs here as well as from the 0x71 frame
     // message.
-    m_Isdc.ImageDataRead(buffer, ImageBuffer, out nBytesReturned);
+    m_Error = m_Isdc.ImageDataRead(buffer, ImageBuffer, out nBytesReturned);
+    if (m_Error != 0)
+    {
+      MessageError(m_Error);
+      return;
+    }
     DisplayImage(ImageBuffer, nBytesReturned);
   }
 
