@@ -54,6 +54,22 @@ namespace Tests
         }
 
         /// <summary>
+        /// Starts a timer that hands each shown form that isPrompt picks (a message box) to
+        /// answer, which must close it; disposing the timer stops it.
+        /// </summary>
+        public static Timer AnswerPrompts(Func<Form, bool> isPrompt, Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form prompt = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && isPrompt(f));
+                if (prompt != null) answer(prompt);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
         /// Runs the message loop until done() is true, or fails after the timeout.
         /// </summary>
         public static void PumpUntil(Func<bool> done, int timeoutMs = 3000)

@@ -119,16 +119,12 @@ namespace Tests
         {
             Connect();
             int prompts = 0;
-            using (Timer answerYes = new Timer { Interval = 50 })
+            using (AnswerPrompts(f => f.Text == "Unsaved Changes", prompt =>
             {
-                answerYes.Tick += delegate
-                {
-                    Form prompt = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Unsaved Changes");
-                    if (prompt == null) return;
-                    prompts++;
-                    prompt.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
-                };
-                answerYes.Start();
+                prompts++;
+                prompt.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
+            }))
+            {
                 WithDialog<SymbologyConfig>(() => Click(app, "btnSymbologySetup"), setup =>
                 {
                     CheckBox box = Find<CheckBox>(setup, "chkBPO");

@@ -142,16 +142,8 @@ namespace Tests
                 PeripheralForm page = Next(2);
                 Packages(page)[1].Checked = true;
                 int prompts = 0;
-                using (Timer answer = new Timer { Interval = 50 })
+                using (AnswerPrompts(f => f.Modal, prompt => { prompts++; prompt.Close(); }))
                 {
-                    answer.Tick += delegate
-                    {
-                        Form prompt = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
-                        if (prompt == null) return;
-                        prompts++;
-                        prompt.Close();
-                    };
-                    answer.Start();
                     Click(page, "buttonNext");
                     PumpUntil(() => prompts == 1 && Find<Button>(page, "buttonNext").Enabled, 10000);
                 }
