@@ -35,7 +35,7 @@ namespace Tests
 
         bool[] ButtonsEnabled()
         {
-            return new[] { "btnSerialConnect", "btnSerialSetup", "btnSerialDisconnect", "btnSymbologySetup", "btnSnapshot", "bthSoftTrigger" }
+            return new[] { "btnSerialConnect", "btnSerialSetup", "btnSerialDisconnect", "btnSymbologySetup", "btnSnapshot", "btnSoftTrigger" }
                 .Select(name => Find<Button>(app, name).Enabled).ToArray();
         }
 
@@ -172,7 +172,7 @@ namespace Tests
             Environment.SetEnvironmentVariable("ISDC_BARCODE_FILE", codes);
             Connect();
 
-            WithDialog<Scan>(() => Click(app, "bthSoftTrigger"), scan =>
+            WithDialog<Scan>(() => Click(app, "btnSoftTrigger"), scan =>
             {
                 ListBox list = scan.lstScanDecodeList;
                 Label status = Find<Label>(scan, "lblStatusValue");

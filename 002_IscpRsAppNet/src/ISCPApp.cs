@@ -19,7 +19,7 @@ public class ISCPApp : System.Windows.Forms.Form
         private System.Windows.Forms.Button btnSerialSetup;
         private System.Windows.Forms.Button btnSymbologySetup;
         private System.Windows.Forms.Button btnSnapshot;
-        private System.Windows.Forms.Button bthSoftTrigger;
+        private System.Windows.Forms.Button btnSoftTrigger;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.ComponentModel.IContainer components = null;
         private ISCPAbout m_dlgAbout = null;
@@ -46,7 +46,7 @@ public class ISCPApp : System.Windows.Forms.Form
       btnSerialDisconnect.Enabled = false;
       btnSnapshot.Enabled = false;
       btnSymbologySetup.Enabled = false;
-      bthSoftTrigger.Enabled = false;
+      btnSoftTrigger.Enabled = false;
       m_SnapshotConfig = new SnapshotConfigData(true);
 
       // The driver is initialized once per form, before any connect; the registry path is passed
@@ -75,7 +75,7 @@ public class ISCPApp : System.Windows.Forms.Form
       this.btnSerialSetup = new System.Windows.Forms.Button();
       this.btnSymbologySetup = new System.Windows.Forms.Button();
       this.btnSnapshot = new System.Windows.Forms.Button();
-      this.bthSoftTrigger = new System.Windows.Forms.Button();
+      this.btnSoftTrigger = new System.Windows.Forms.Button();
       this.pictureBox1 = new System.Windows.Forms.PictureBox();
       this.btnSerialConnect = new System.Windows.Forms.Button();
       this.btnSerialDisconnect = new System.Windows.Forms.Button();
@@ -108,14 +108,14 @@ public class ISCPApp : System.Windows.Forms.Form
       this.btnSnapshot.Text = "Snapshot";
       this.btnSnapshot.Click += new System.EventHandler(this.btnSnapshot_Click);
       // 
-      // bthSoftTrigger
+      // btnSoftTrigger
       // 
-      this.bthSoftTrigger.Location = new System.Drawing.Point(122, 136);
-      this.bthSoftTrigger.Name = "bthSoftTrigger";
-      this.bthSoftTrigger.Size = new System.Drawing.Size(114, 84);
-      this.bthSoftTrigger.TabIndex = 0;
-      this.bthSoftTrigger.Text = "Scan";
-      this.bthSoftTrigger.Click += new System.EventHandler(this.bthSoftTrigger_Click);
+      this.btnSoftTrigger.Location = new System.Drawing.Point(122, 136);
+      this.btnSoftTrigger.Name = "btnSoftTrigger";
+      this.btnSoftTrigger.Size = new System.Drawing.Size(114, 84);
+      this.btnSoftTrigger.TabIndex = 0;
+      this.btnSoftTrigger.Text = "Scan";
+      this.btnSoftTrigger.Click += new System.EventHandler(this.btnSoftTrigger_Click);
       // 
       // pictureBox1
       // 
@@ -153,11 +153,11 @@ public class ISCPApp : System.Windows.Forms.Form
       this.Controls.Add(this.btnSerialConnect);
       this.Controls.Add(this.pictureBox1);
       this.Controls.Add(this.btnSymbologySetup);
-      this.Controls.Add(this.bthSoftTrigger);
+      this.Controls.Add(this.btnSoftTrigger);
       this.Controls.Add(this.btnSnapshot);
       this.Controls.Add(this.btnSerialSetup);
       this.Menu = this.mainMenu1;
-      this.Name = "ICSPApp";
+      this.Name = "ISCPApp";
       this.Text = "ISCP RS App";
       this.ResumeLayout(false);
   }
@@ -196,7 +196,7 @@ public class ISCPApp : System.Windows.Forms.Form
           btnSerialDisconnect.Enabled = true;
           btnSnapshot.Enabled = true;
           btnSymbologySetup.Enabled = true;
-          bthSoftTrigger.Enabled = true;
+          btnSoftTrigger.Enabled = true;
       }
       else
       {
@@ -211,7 +211,7 @@ public class ISCPApp : System.Windows.Forms.Form
           btnSerialDisconnect.Enabled = false;
           btnSnapshot.Enabled = false;
           btnSymbologySetup.Enabled = false;
-          bthSoftTrigger.Enabled = false;
+          btnSoftTrigger.Enabled = false;
           IscpLogic.GetInstance().DisconnectSerialPort();
   }
   private void btnSerialSetup_Click(object sender, System.EventArgs e)
@@ -244,7 +244,7 @@ public class ISCPApp : System.Windows.Forms.Form
 
       m_dlgSnapshot.ShowDialog();
   }
-  private void bthSoftTrigger_Click(object sender, System.EventArgs e)
+  private void btnSoftTrigger_Click(object sender, System.EventArgs e)
   {
       byte[] inByteArray =
           { 0x6A, 0xB0, 0x00, 0x00 };

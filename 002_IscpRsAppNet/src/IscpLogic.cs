@@ -96,7 +96,7 @@ namespace IscpRsApp_Net
         );
         #endregion
 
-        #region Manual Deivce IDs
+        #region Manual Device IDs
         [DllImport("SupportLibCE.dll")]
         public static extern Int32 SetScanPower(uint State, Int32 inpowerhandler);
 

@@ -208,9 +208,9 @@ namespace IscpRsApp_Net {
 
                 // Stop is sent before the read status is checked, so it goes out whether or not
                 // the read succeeded.
-                byte[] tlvstopcmmand = new byte[] { (byte)' ', (byte)'@', 0x00};  //To Stop trigger execution
+                byte[] tlvStopCommand = new byte[] { (byte)' ', (byte)'@', 0x00};  //To Stop trigger execution
 
-                IscpLogic.GetInstance().SendCommand(tlvstopcmmand,
+                IscpLogic.GetInstance().SendCommand(tlvStopCommand,
                         CommandType.ControlCommand, ref recBuf, ref recLth);
 
                 // A failed read leaves the displayed image unchanged.

@@ -19,10 +19,10 @@ namespace IscpRsApp_Net
 
         /// <summary>
         /// Each m_b field mirrors one checkbox and is written by that box's handler. Its name must
-        /// stay paired with the matching SymbologyConfigData property, spelling included, in
+        /// stay paired with the matching SymbologyConfigData property in
         /// RestoreInitialState and btnSave_Click.
         /// </summary>
-        private bool        m_bAustrailanPostEnabled = false;
+        private bool        m_bAustralianPostEnabled = false;
         private bool        m_bAztecEnabled = false;
         private bool        m_bBPOEnabled = false;
         private bool        m_bCanadaPostEnabled = false;
@@ -37,7 +37,7 @@ namespace IscpRsApp_Net
         private bool        m_bGS1CompEnabled = false;
         private bool        m_bGS1DatabarEnabled = false;
         private bool        m_bInfomailEnabled = false;
-        private bool        m_bInterleaved20f5Enabled = false;
+        private bool        m_bInterleaved2of5Enabled = false;
         private bool        m_bJapanPostEnabled = false;
         private bool        m_bMatrix2of5Enabled = false;
         private bool        m_bMaxiCodeEnabled = false;
@@ -106,7 +106,7 @@ namespace IscpRsApp_Net
             {
                 // Every symbology is copied, not just the toggled ones, so the data object ends up
                 // matching the form exactly.
-                m_SymbologyConfig.AustrailanPostEnabled = m_bAustrailanPostEnabled;
+                m_SymbologyConfig.AustralianPostEnabled = m_bAustralianPostEnabled;
                 m_SymbologyConfig.AztecEnabled = m_bAztecEnabled;
                 m_SymbologyConfig.BPOEnabled = m_bBPOEnabled;
                 m_SymbologyConfig.CanadaPostEnabled = m_bCanadaPostEnabled;
@@ -121,7 +121,7 @@ namespace IscpRsApp_Net
                 m_SymbologyConfig.GS1CompEnabled = m_bGS1CompEnabled;
                 m_SymbologyConfig.GS1DatabarEnabled = m_bGS1DatabarEnabled;
                 m_SymbologyConfig.InfomailEnabled = m_bInfomailEnabled;
-                m_SymbologyConfig.Interleaved20f5Enabled = m_bInterleaved20f5Enabled;
+                m_SymbologyConfig.Interleaved2of5Enabled = m_bInterleaved2of5Enabled;
                 m_SymbologyConfig.JapanPostEnabled = m_bJapanPostEnabled;
                 m_SymbologyConfig.Matrix2of5Enabled = m_bMatrix2of5Enabled;
                 m_SymbologyConfig.MaxiCodeEnabled = m_bMaxiCodeEnabled;
@@ -157,8 +157,8 @@ namespace IscpRsApp_Net
             // Each field is assigned before its checkbox. Setting Checked then runs the handler,
             // which stores the same value into the field again, so both end in agreement whichever
             // order they are set.
-            m_bAustrailanPostEnabled = m_SymbologyConfig.AustrailanPostEnabled;
-            this.chkAustralianPost.Checked = m_SymbologyConfig.AustrailanPostEnabled;
+            m_bAustralianPostEnabled = m_SymbologyConfig.AustralianPostEnabled;
+            this.chkAustralianPost.Checked = m_SymbologyConfig.AustralianPostEnabled;
             m_bAztecEnabled = m_SymbologyConfig.AztecEnabled;
             this.chkAztec.Checked = m_SymbologyConfig.AztecEnabled;
             m_bBPOEnabled = m_SymbologyConfig.BPOEnabled;
@@ -187,8 +187,8 @@ namespace IscpRsApp_Net
             this.chkGS1DataBarRSS.Checked = m_SymbologyConfig.GS1DatabarEnabled;
             m_bInfomailEnabled = m_SymbologyConfig.InfomailEnabled;
             this.chkInfomail.Checked = m_SymbologyConfig.InfomailEnabled;
-            m_bInterleaved20f5Enabled = m_SymbologyConfig.Interleaved20f5Enabled;
-            this.chkInterleaved2of5.Checked = m_SymbologyConfig.Interleaved20f5Enabled;
+            m_bInterleaved2of5Enabled = m_SymbologyConfig.Interleaved2of5Enabled;
+            this.chkInterleaved2of5.Checked = m_SymbologyConfig.Interleaved2of5Enabled;
             m_bJapanPostEnabled = m_SymbologyConfig.JapanPostEnabled;
             this.chkJapanPost.Checked = m_SymbologyConfig.JapanPostEnabled;
             m_bMatrix2of5Enabled = m_SymbologyConfig.Matrix2of5Enabled;
@@ -227,7 +227,7 @@ namespace IscpRsApp_Net
         /// </summary>
         private void chkAustralianPost_CheckStateChanged(object sender, EventArgs e)
         {
-            m_bAustrailanPostEnabled = ((CheckBox)sender).Checked;
+            m_bAustralianPostEnabled = ((CheckBox)sender).Checked;
             m_bChangesMade = true;
         }
         private void chkAztec_CheckStateChanged(object sender, EventArgs e)
@@ -302,7 +302,7 @@ namespace IscpRsApp_Net
         }
         private void chkInterleaved2of5_CheckStateChanged(object sender, EventArgs e)
         {
-            m_bInterleaved20f5Enabled = ((CheckBox)sender).Checked;
+            m_bInterleaved2of5Enabled = ((CheckBox)sender).Checked;
             m_bChangesMade = true;
         }
         private void chkJapanPost_CheckStateChanged(object sender, EventArgs e)

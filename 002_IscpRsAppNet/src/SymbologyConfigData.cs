@@ -10,14 +10,10 @@ namespace IscpRsApp_Net
     /// </summary>
     public class SymbologyConfigData
     {
-        /// <summary>
-        /// The property name keeps the spelling of its backing field. Rename both together, since
-        /// anything that stores values by property name would stop matching.
-        /// </summary>
-        public Boolean AustrailanPostEnabled
+        public Boolean AustralianPostEnabled
         {
-            get { return m_bAustrailanPostEnabled; }
-            set { m_bAustrailanPostEnabled = value; }
+            get { return m_bAustralianPostEnabled; }
+            set { m_bAustralianPostEnabled = value; }
         }
         public Boolean AztecEnabled
         {
@@ -106,14 +102,10 @@ namespace IscpRsApp_Net
             get { return m_bInfomailEnabled; }
             set { m_bInfomailEnabled = value; }
         }
-        /// <summary>
-        /// Keep the name as it stands. The write step pairs it with the Interleaved2of5 enable and
-        /// disable commands.
-        /// </summary>
-        public Boolean Interleaved20f5Enabled
+        public Boolean Interleaved2of5Enabled
         {
-            get { return m_bInterleaved20f5Enabled; }
-            set { m_bInterleaved20f5Enabled = value; }
+            get { return m_bInterleaved2of5Enabled; }
+            set { m_bInterleaved2of5Enabled = value; }
         }
         public Boolean JapanPostEnabled
         {
@@ -187,7 +179,7 @@ namespace IscpRsApp_Net
         }
 
         //Default Symbology Read States
-        private Boolean m_bAustrailanPostEnabled = false;
+        private Boolean m_bAustralianPostEnabled = false;
         private Boolean m_bAztecEnabled = false;
         private Boolean m_bBPOEnabled = false;
         private Boolean m_bCanadaPostEnabled = false;
@@ -202,7 +194,7 @@ namespace IscpRsApp_Net
         private Boolean m_bGS1CompEnabled = false;
         private Boolean m_bGS1DatabarEnabled = false;
         private Boolean m_bInfomailEnabled = false;
-        private Boolean m_bInterleaved20f5Enabled = false;
+        private Boolean m_bInterleaved2of5Enabled = false;
         private Boolean m_bJapanPostEnabled = false;
         private Boolean m_bMatrix2of5Enabled = false;
         private Boolean m_bMaxiCodeEnabled = false;
@@ -234,7 +226,7 @@ namespace IscpRsApp_Net
         {
             IscpLogic logic = IscpLogic.GetInstance();
 
-            m_bAustrailanPostEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadAustralianPost);
+            m_bAustralianPostEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadAustralianPost);
             m_bAztecEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadAztec);
             m_bBPOEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadBPO);
             m_bCanadaPostEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadCanadaPost);
@@ -252,7 +244,7 @@ namespace IscpRsApp_Net
             m_bGS1CompEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadGS1Composite_AB);
             m_bGS1DatabarEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadDatabarOmniDirectional);
             m_bInfomailEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadInfomail);
-            m_bInterleaved20f5Enabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadInterleaved2of5);
+            m_bInterleaved2of5Enabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadInterleaved2of5);
             m_bJapanPostEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadJapanPost);
             m_bMatrix2of5Enabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadMatrix2of5);
             m_bMaxiCodeEnabled = logic.ReadConfiguredSymbologyEnabled(RawCommands.ReadMaxicode);
@@ -288,7 +280,7 @@ namespace IscpRsApp_Net
             // Each flag chooses between a matching pair of enable and disable commands. A new
             // barcode type needs both a field here and a branch here, or its setting is never
             // sent.
-            if (m_bAustrailanPostEnabled)
+            if (m_bAustralianPostEnabled)
                 logic.SendCommand(RawCommands.EnableAustralianPost, CommandType.SetupWriteCommand, ref ack, ref ackBytes);
             else
                 logic.SendCommand(RawCommands.DisableAustralianPost, CommandType.SetupWriteCommand, ref ack, ref ackBytes);
@@ -401,9 +393,7 @@ namespace IscpRsApp_Net
             else
                 logic.SendCommand(RawCommands.DisableInfomail, CommandType.SetupWriteCommand, ref ack, ref ackBytes);
 
-            // The flag's name and the command names are spelled differently. Match on the pairing
-            // here, not on text.
-            if (m_bInterleaved20f5Enabled)
+            if (m_bInterleaved2of5Enabled)
                 logic.SendCommand(RawCommands.EnableInterleaved2of5, CommandType.SetupWriteCommand, ref ack, ref ackBytes);
             else
                 logic.SendCommand(RawCommands.DisableInterleaved2of5, CommandType.SetupWriteCommand, ref ack, ref ackBytes);
