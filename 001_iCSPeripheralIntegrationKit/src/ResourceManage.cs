@@ -7,7 +7,8 @@ using System.Windows.Forms;
 namespace iCS_Peripheral_Integration_Kit
 {
     class ResourceManage
-    {        public static void ExtractFile(String sName, String sParam)
+    {
+        public static void ExtractFile(String sName, String sParam)
         {
             byte[] buff = null;
             String sExeType = "exe";
@@ -101,8 +102,7 @@ namespace iCS_Peripheral_Integration_Kit
         /// </summary>
         public static void KillProcess(String strProcess)
         {
-            System.Diagnostics.Process[] procs = null;
-            procs = Process.GetProcessesByName(strProcess);
+            Process[] procs = Process.GetProcessesByName(strProcess);
             foreach (Process p in procs)
             {
                 p.Kill();

@@ -322,9 +322,7 @@ namespace IscpRsApp_Net
                     UInt32 inBuffSize = (uint)(inBuff != null ? inBuff.Length : 0);
 
                     outBuff = Marshal.AllocHGlobal((int)outBuf_size);
-                    UInt16 result = (UInt16)Error.Success;
-
-                    result = SetupRead(inBuff, inBuffSize, outBuff, outBuf_size, out outLen);
+                    UInt16 result = SetupRead(inBuff, inBuffSize, outBuff, outBuf_size, out outLen);
 
                     if (result != (UInt16)Error.Success)
                     {
@@ -332,8 +330,8 @@ namespace IscpRsApp_Net
                     }
                     else
                     {
-                        byte outVal = System.Runtime.InteropServices.Marshal.ReadByte(outBuff, 2);
-                        enabled = (outVal == 0 ? false : true);
+                        byte outVal = Marshal.ReadByte(outBuff, 2);
+                        enabled = outVal != 0;
                     }
                 }
             }

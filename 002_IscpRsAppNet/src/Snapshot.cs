@@ -90,7 +90,7 @@ namespace IscpRsApp_Net {
                 // The image shown before is released, and with it the file it was loaded from.
                 if (picImage.Image != null)
                     picImage.Image.Dispose();
-                picImage.Image = (Image)bmp;
+                picImage.Image = bmp;
             }
         }
 
@@ -356,9 +356,7 @@ namespace IscpRsApp_Net {
         {
             // The first byte becomes the high byte. For example, (0x12, 0x34) gives 0x1234 = 4660.
             // A byte shifted by 8 always fits in a ushort.
-            ushort converted = 0;
-
-            converted = firstByte;
+            ushort converted = firstByte;
             converted <<= 8;
             converted += secondByte;
 
@@ -379,9 +377,7 @@ namespace IscpRsApp_Net {
         {
             // The first byte ends up in the top 8 bits. For example, (0x00, 0x01, 0x00, 0x00)
             // gives 0x00010000 = 65536.
-            uint converted = 0;
-
-            converted = firstByte;
+            uint converted = firstByte;
             converted <<= 8;
             converted += secondByte;
             converted <<= 8;

@@ -96,14 +96,13 @@ namespace IscpRsApp_Net
 
             IscpLogic.GetInstance().SendCommand(cmdBuff, CommandType.SetupReadCommand, ref dataBuff, ref dataLen);
 
-            short val = 0;
             // Bytes 2 and 3 of the reply form a big-endian 16-bit value, e.g. 0x00, 0x06 gives 6.
             // Codes not listed below fall back to None.
-            val = dataBuff[2];
-            val <<= 8;
-            val += dataBuff[3];
+            short eventCode = dataBuff[2];
+            eventCode <<= 8;
+            eventCode += dataBuff[3];
 
-            switch (val)
+            switch (eventCode)
             {
                 case 0:
                     m_Current.EventType = SnapshotEventType.None;
@@ -152,11 +151,9 @@ namespace IscpRsApp_Net
 
             IscpLogic.GetInstance().SendCommand(cmdBuff, CommandType.SetupReadCommand, ref dataBuff, ref dataLen);
 
-            int val2 = dataBuff[2];
-
             // Codes 0, 1, 3 and 7 are the only ones recognised; any other value falls back to
             // Full.
-            switch (val2)
+            switch (dataBuff[2])
             {
                 case 0:
                     m_Current.Resolution = Resolution.Full;
@@ -178,11 +175,9 @@ namespace IscpRsApp_Net
             cmdBuff[1] = 0x58;
             IscpLogic.GetInstance().SendCommand(cmdBuff, CommandType.SetupReadCommand, ref dataBuff, ref dataLen);
 
-            int val3 = dataBuff[2];
-
             // Any non-zero byte counts as enabled, here and for the sync and unsuccessful-decode
             // flags.
-            if (val3 == 0)
+            if (dataBuff[2] == 0)
             {
                 m_Current.NotificationsEnabled = false;
             }
@@ -194,9 +189,7 @@ namespace IscpRsApp_Net
             cmdBuff[1] = 0x71;
             IscpLogic.GetInstance().SendCommand(cmdBuff, CommandType.SetupReadCommand, ref dataBuff, ref dataLen);
 
-            int val4 = dataBuff[2];
-
-            if (val4 == 0)
+            if (dataBuff[2] == 0)
             {
                 m_Current.IsSynchronous = false;
             }
@@ -210,59 +203,59 @@ namespace IscpRsApp_Net
 
             // Offsets, width and height are big-endian 16-bit values from bytes 2 and 3, e.g.
             // 0x02, 0x80 gives 640.
-            int val5 = dataBuff[2];
-            val5 <<= 8;
-            val5 += dataBuff[3];
+            int xOffset = dataBuff[2];
+            xOffset <<= 8;
+            xOffset += dataBuff[3];
 
-            m_Current.XOffset = val5;
+            m_Current.XOffset = xOffset;
 
             cmdBuff[1] = 0x91;
             IscpLogic.GetInstance().SendCommand(cmdBuff, CommandType.SetupReadCommand, ref dataBuff, ref dataLen);
 
-            int val6 = dataBuff[2];
-            val6 <<= 8;
-            val6 += dataBuff[3];
+            int yOffset = dataBuff[2];
+            yOffset <<= 8;
+            yOffset += dataBuff[3];
 
-            m_Current.YOffset = val6;
+            m_Current.YOffset = yOffset;
 
             cmdBuff[1] = 0x92;
             IscpLogic.GetInstance().SendCommand(cmdBuff, CommandType.SetupReadCommand, ref dataBuff, ref dataLen);
 
-            int val7 = dataBuff[2];
-            val7 <<= 8;
-            val7 += dataBuff[3];
+            int width = dataBuff[2];
+            width <<= 8;
+            width += dataBuff[3];
 
             // Width and Height are stored as read even when no named size matches.
-            m_Current.Width = val7;
+            m_Current.Width = width;
 
             cmdBuff[1] = 0x93;
             IscpLogic.GetInstance().SendCommand(cmdBuff, CommandType.SetupReadCommand, ref dataBuff, ref dataLen);
 
-            int val8 = dataBuff[2];
-            val8 <<= 8;
-            val8 += dataBuff[3];
+            int height = dataBuff[2];
+            height <<= 8;
+            height += dataBuff[3];
 
-            m_Current.Height = val8;
+            m_Current.Height = height;
 
             // The smaller named sizes are the VGA constants divided by 2, 4 and 8; a 640x480 VGA
             // gives 320x240, 160x120 and 80x60. Anything else is Custom.
-            if (val7 == IscpLogic.IMAGE_WIDTH && val8 == IscpLogic.IMAGE_HEIGHT)
+            if (width == IscpLogic.IMAGE_WIDTH && height == IscpLogic.IMAGE_HEIGHT)
             {
                 m_Current.ImageSize = ImageSize.FullImage;
             }
-            else if (val7 == IscpLogic.VGA_IMAGE_WIDTH && val8 == IscpLogic.VGA_IMAGE_HEIGHT)
+            else if (width == IscpLogic.VGA_IMAGE_WIDTH && height == IscpLogic.VGA_IMAGE_HEIGHT)
             {
                 m_Current.ImageSize = ImageSize.VGA;
             }
-            else if (val7 == IscpLogic.VGA_IMAGE_WIDTH / 2 && val8 == IscpLogic.VGA_IMAGE_HEIGHT / 2)
+            else if (width == IscpLogic.VGA_IMAGE_WIDTH / 2 && height == IscpLogic.VGA_IMAGE_HEIGHT / 2)
             {
                 m_Current.ImageSize = ImageSize.HalfVGA;
             }
-            else if (val7 == IscpLogic.VGA_IMAGE_WIDTH / 4 && val8 == IscpLogic.VGA_IMAGE_HEIGHT / 4)
+            else if (width == IscpLogic.VGA_IMAGE_WIDTH / 4 && height == IscpLogic.VGA_IMAGE_HEIGHT / 4)
             {
                 m_Current.ImageSize = ImageSize.QVGA;
             }
-            else if (val7 == IscpLogic.VGA_IMAGE_WIDTH / 8 && val8 == IscpLogic.VGA_IMAGE_HEIGHT / 8)
+            else if (width == IscpLogic.VGA_IMAGE_WIDTH / 8 && height == IscpLogic.VGA_IMAGE_HEIGHT / 8)
             {
                 m_Current.ImageSize = ImageSize.Thumbnail;
             }
@@ -274,14 +267,14 @@ namespace IscpRsApp_Net
             // Centered is tested before UpperLeft, so a full-image size (both centre offsets 0)
             // reports Centered, never UpperLeft. Integer division truncates: a spare width of 113
             // gives a centre offset of 56.
-            int centerXOffset = ((int)IscpLogic.IMAGE_WIDTH - val7) / 2;
-            int centerYOffset = ((int)IscpLogic.IMAGE_HEIGHT - val8) / 2;
+            int centerXOffset = ((int)IscpLogic.IMAGE_WIDTH - width) / 2;
+            int centerYOffset = ((int)IscpLogic.IMAGE_HEIGHT - height) / 2;
 
-            if (val5 == centerXOffset && val6 == centerYOffset)
+            if (xOffset == centerXOffset && yOffset == centerYOffset)
             {
                 m_Current.Offset = Offset.Centered;
             }
-            else if (val5 == 0 && val6 == 0)
+            else if (xOffset == 0 && yOffset == 0)
             {
                 m_Current.Offset = Offset.UpperLeft;
             }
@@ -296,9 +289,7 @@ namespace IscpRsApp_Net
             cmdBuff[0] = 0x73;
             IscpLogic.GetInstance().SendCommand(cmdBuff, CommandType.SetupReadCommand, ref dataBuff, ref dataLen);
 
-            int val9 = dataBuff[2];
-
-            if (val9 == 0)
+            if (dataBuff[2] == 0)
             {
                 m_Current.UnsuccessfulDecodeEnabled = false;
             }

@@ -159,7 +159,7 @@ namespace IscpRsApp_Net
                         // be only used from within the Windows message queue handler. This function returns
                         // the actual barcode data.To get the symbology of the most recently decoded barcode, 
                         // use the GetSymbology() function.
-                        retVal = Scan.GetBarcodeData(data, (IscpLogic.IMAGE_BUF_SIZE), out length);
+                        retVal = Scan.GetBarcodeData(data, IscpLogic.IMAGE_BUF_SIZE, out length);
 
                         if (retVal == (ushort)ReturnValues.IS_OK)
                         {
@@ -182,9 +182,9 @@ namespace IscpRsApp_Net
                         }
                         break;
                     case ExtBarcodeEvent:
-                        retVal = Scan.GetBarcodeDataEx(data, (IscpLogic.IMAGE_BUF_SIZE), out length);
+                        retVal = Scan.GetBarcodeDataEx(data, IscpLogic.IMAGE_BUF_SIZE, out length);
                         
-                        if (retVal == (ushort)(ReturnValues.IS_OK)) 
+                        if (retVal == (ushort)ReturnValues.IS_OK)
                         {
                             // Bytes 1 to 10 hold five big-endian 16-bit lengths, each assembled
                             // the same way as in BarcodeEvent. The copy below starts at offset 13.
@@ -210,11 +210,10 @@ namespace IscpRsApp_Net
                             snapshotCanvasLength <<= 8;
                             snapshotCanvasLength += Marshal.ReadByte(data, 10);
 
-                            int extDataLength = 0;
                             // Five fields are summed, for example 8 + 20 + 5 + 0 + 0 = 33 bytes
                             // copied from offset 13, so 33 + 13 must fit in the buffer. The sum is
                             // taken in int, so five 16-bit values cannot overflow it.
-                            extDataLength = barcodeLength + barcodeDetailsLength + symbologyDetailsLength + sampleCanvasLength + snapshotCanvasLength;
+                            int extDataLength = barcodeLength + barcodeDetailsLength + symbologyDetailsLength + sampleCanvasLength + snapshotCanvasLength;
 
                             if (extDataLength >= 0 && extDataLength + 13 <= bufferSize)
                             {
@@ -236,7 +235,7 @@ namespace IscpRsApp_Net
                         }
                         break;
                     case ExtBarcodeEvent2:
-                        retVal = Scan.GetBarcodeDataEx2(data, (IscpLogic.IMAGE_BUF_SIZE), out length);
+                        retVal = Scan.GetBarcodeDataEx2(data, IscpLogic.IMAGE_BUF_SIZE, out length);
                         // This Windows message is not handled.
                         builder.Append("GetBarcodeDataEx2 data is unhandled!");
                         break;
