@@ -390,16 +390,16 @@ public partial class MainWindow : Window
     //
     //  Copy the image data without the beginning data in the buffer
     //
-    BitmapImage test = new BitmapImage();
+    BitmapImage bitmap = new BitmapImage();
     MemoryStream myStream = new MemoryStream(buffer);
-    test.BeginInit();
-    test.StreamSource = myStream;
-    test.EndInit();
+    bitmap.BeginInit();
+    bitmap.StreamSource = myStream;
+    bitmap.EndInit();
 
     //
     // Display the image in the UI
     //
-    image1.Source = test;
+    image1.Source = bitmap;
 
     //
     // Save the image for future use
@@ -464,7 +464,7 @@ public partial class MainWindow : Window
     char[] Val;
     String FileName;
     String ReverseName = null;
-    uint ImagType = 0;
+    uint ImageType = 0;
 
     // There is nothing to save until DisplayImage has run at least once.
     if (ImageReady == false)
@@ -485,27 +485,27 @@ public partial class MainWindow : Window
       ReverseString(FileName, ref ReverseName);
       // After reversing, the first three characters are the file's last three in reverse order.
       // For example, "pic.png" becomes "gnp.cip", and that matches png. If no case matches,
-      // ImagType stays 0, the file is still created, and nothing is written to it.
+      // ImageType stays 0, the file is still created, and nothing is written to it.
       Val = ReverseName.ToCharArray(0, 3);
       if ((Val[0] == 'f') && (Val[1] == 'i') && (Val[2] == 't'))
       {
-        ImagType = 1;
+        ImageType = 1;
       }
       if ((Val[0] == 'g') && (Val[1] == 'p') && (Val[2] == 'j'))
       {
-        ImagType = 2;
+        ImageType = 2;
       }
       if ((Val[0] == 'p') && (Val[1] == 'm') && (Val[2] == 'b'))
       {
-        ImagType = 3;
+        ImageType = 3;
       }
       if ((Val[0] == 'f') && (Val[1] == 'i') && (Val[2] == 'g'))
       {
-        ImagType = 4;
+        ImageType = 4;
       }
       if ((Val[0] == 'g') && (Val[1] == 'n') && (Val[2] == 'p'))
       {
-        ImagType = 5;
+        ImageType = 5;
       }
 
       //
@@ -516,51 +516,51 @@ public partial class MainWindow : Window
       //
       //  Copy the image in a new buffer
       //
-      BitmapImage test = new BitmapImage();
+      BitmapImage bitmap = new BitmapImage();
       // The stored bytes are decoded again so that each encoder gets a BitmapFrame to convert to
       // the chosen format.
       MemoryStream myStream = new MemoryStream(SaveImage);
-      test.BeginInit();
-      test.StreamSource = myStream;
-      test.EndInit();
+      bitmap.BeginInit();
+      bitmap.StreamSource = myStream;
+      bitmap.EndInit();
 
       //
       //  Save the image depending on the extension given by the user
       //
-      if ((ImagType == 1))
+      if (ImageType == 1)
       {
         TiffBitmapEncoder tif_encoder = new TiffBitmapEncoder();
         tif_encoder.Compression = TiffCompressOption.Default;
-        tif_encoder.Frames.Add(BitmapFrame.Create(test));
+        tif_encoder.Frames.Add(BitmapFrame.Create(bitmap));
         tif_encoder.Save(OutputFile);
       }
-      if ((ImagType == 2))
+      if (ImageType == 2)
       {
         JpegBitmapEncoder enc_jpg = new JpegBitmapEncoder();
-        enc_jpg.Frames.Add(BitmapFrame.Create(test));
+        enc_jpg.Frames.Add(BitmapFrame.Create(bitmap));
         // Uses the highest JPEG quality, so the only loss comes from this one re-encode.
         enc_jpg.QualityLevel = 100;
         enc_jpg.Save(OutputFile);
       }
 
-      if ((ImagType == 3))
+      if (ImageType == 3)
       {
         BmpBitmapEncoder bmp_encoder = new BmpBitmapEncoder();
-        bmp_encoder.Frames.Add(BitmapFrame.Create(test));
+        bmp_encoder.Frames.Add(BitmapFrame.Create(bitmap));
         bmp_encoder.Save(OutputFile);
       }
 
-      if ((ImagType == 4))
+      if (ImageType == 4)
       {
         GifBitmapEncoder gif_encoder = new GifBitmapEncoder();
-        gif_encoder.Frames.Add(BitmapFrame.Create(test));
+        gif_encoder.Frames.Add(BitmapFrame.Create(bitmap));
         gif_encoder.Save(OutputFile);
       }
 
-      if ((ImagType == 5))
+      if (ImageType == 5)
       {
         PngBitmapEncoder png_encoder = new PngBitmapEncoder();
-        png_encoder.Frames.Add(BitmapFrame.Create(test));
+        png_encoder.Frames.Add(BitmapFrame.Create(bitmap));
         png_encoder.Save(OutputFile);
       }
       OutputFile.Close();
