@@ -296,9 +296,9 @@ namespace IscpRsApp_Net {
             recImageHeader.Reserved5 =
                 Marshal.ReadByte(pOut, ImageDataHeaderSize + 11);
 
-            // Only compression value 1 is rendered. Any other value leaves the previous picture on
+            // Only JPEG compression is rendered. Any other value leaves the previous picture on
             // screen and still reports success.
-            if (recImageHeader.Compression == 1)
+            if (recImageHeader.Compression == (byte)Compression.JPEG)
             {
                 //Stores the raw data bytes extracted from the TIFF image
                 int nImageBytesOffset =

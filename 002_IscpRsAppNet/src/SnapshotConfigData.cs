@@ -131,7 +131,7 @@ namespace IscpRsApp_Net
 
 
             // Only 1 means JPEG; any other value reads as no compression.
-            if (dataBuff[2] == 1)
+            if (dataBuff[2] == (byte)Compression.JPEG)
             {
                 m_Current.Compression = Compression.JPEG;
             }
@@ -315,7 +315,7 @@ namespace IscpRsApp_Net
 
             m_Current.Compression = Compression.JPEG;
             m_Current.EventType = SnapshotEventType.TriggerReleasedAndSuccessfulDecode;
-            m_Current.Height = 480;
+            m_Current.Height = (int)IscpLogic.VGA_IMAGE_HEIGHT;
             m_Current.ImagePath = "\\My Documents";
             m_Current.IsSynchronous = true;
             m_Current.NotificationsEnabled = true;
@@ -323,7 +323,7 @@ namespace IscpRsApp_Net
             m_Current.Resolution = Resolution.Full;
             m_Current.ImageSize = ImageSize.VGA;
             m_Current.UnsuccessfulDecodeEnabled = true;
-            m_Current.Width = 640;
+            m_Current.Width = (int)IscpLogic.VGA_IMAGE_WIDTH;
             m_Current.XOffset = 0;
             m_Current.YOffset = 0;
             m_Current.Offset = Offset.Centered;
@@ -384,11 +384,11 @@ namespace IscpRsApp_Net
             // The Custom entry carries zero width and height, so its dimensions do not come from
             // this list.
             m_Sizes = new System.Collections.ArrayList();
-            m_Sizes.Add(new SizeConfig("Full Image", 480, 752, ImageSize.FullImage));
-            m_Sizes.Add(new SizeConfig("VGA", 480, 640, ImageSize.VGA));
-            m_Sizes.Add(new SizeConfig("Half-VGA", 240, 320, ImageSize.HalfVGA));
-            m_Sizes.Add(new SizeConfig("QVGA", 120, 160, ImageSize.QVGA));
-            m_Sizes.Add(new SizeConfig("Thumbnail", 60, 80, ImageSize.Thumbnail));
+            m_Sizes.Add(new SizeConfig("Full Image", (int)IscpLogic.IMAGE_HEIGHT, (int)IscpLogic.IMAGE_WIDTH, ImageSize.FullImage));
+            m_Sizes.Add(new SizeConfig("VGA", (int)IscpLogic.VGA_IMAGE_HEIGHT, (int)IscpLogic.VGA_IMAGE_WIDTH, ImageSize.VGA));
+            m_Sizes.Add(new SizeConfig("Half-VGA", (int)IscpLogic.VGA_IMAGE_HEIGHT / 2, (int)IscpLogic.VGA_IMAGE_WIDTH / 2, ImageSize.HalfVGA));
+            m_Sizes.Add(new SizeConfig("QVGA", (int)IscpLogic.VGA_IMAGE_HEIGHT / 4, (int)IscpLogic.VGA_IMAGE_WIDTH / 4, ImageSize.QVGA));
+            m_Sizes.Add(new SizeConfig("Thumbnail", (int)IscpLogic.VGA_IMAGE_HEIGHT / 8, (int)IscpLogic.VGA_IMAGE_WIDTH / 8, ImageSize.Thumbnail));
             m_Sizes.Add(new SizeConfig("Custom", 0, 0, ImageSize.Custom));
         }      
 
