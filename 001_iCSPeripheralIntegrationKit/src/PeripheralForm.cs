@@ -168,7 +168,7 @@ namespace iCS_Peripheral_Integration_Kit
             }
         }
 
-        /*********************** UPOSl211 *************************/
+        /*********************** UPOS-211 *************************/
         private void DisplayUPOS211()
         {
             // Each record is "caption,resource name,arguments,version". Records are split on

@@ -354,7 +354,7 @@ namespace IscpRsApp_Net
         public void SendCommand(byte[] inBuff, CommandType type, ref byte[] outBuf, ref UInt32 outLen)
         {
             UInt32 outBuf_size = (uint) (outBuf != null ? outBuf.Length : 0);
-            UInt32 outLen2 = 0;
+            UInt32 bytesCopied = 0;
             UInt32 inBuffSize = (uint)(inBuff != null ? inBuff.Length : 0);
             IntPtr outPtr = System.IntPtr.Zero;
 
@@ -369,13 +369,13 @@ namespace IscpRsApp_Net
                     switch (type)
                     {
                         case CommandType.ControlCommand:
-                            result = ControlCommand(inBuff, inBuffSize, outPtr, outBuf_size, out outLen2);
+                            result = ControlCommand(inBuff, inBuffSize, outPtr, outBuf_size, out bytesCopied);
                             break;
                         case CommandType.SetupWriteCommand:
-                            result = SetupWrite(inBuff, inBuffSize, outPtr, outBuf_size, out outLen2);
+                            result = SetupWrite(inBuff, inBuffSize, outPtr, outBuf_size, out bytesCopied);
                             break;
                         case CommandType.SetupReadCommand:
-                            result = SetupRead(inBuff, inBuffSize, outPtr, outBuf_size, out outLen2);
+                            result = SetupRead(inBuff, inBuffSize, outPtr, outBuf_size, out bytesCopied);
                             break;
                         // Unknown types leave result at 0 and are handled as if the call
                         // succeeded.

@@ -181,23 +181,23 @@ namespace IscpRsApp_Net {
 
                 //Current engine and scene not import, set a minimal 
                 //light preset and bump up the frame rate
-                byte[] bDataA = new byte[] { (byte)'j', (byte)'p', //Set light preset
+                byte[] lightPresetCommand = new byte[] { (byte)'j', (byte)'p', //Set light preset
                                       0x00};
                 // The setup writes go out after the first control command and before the
                 // trigger-start command, so they are in place when the trigger starts.
-                IscpLogic.GetInstance().SendCommand(bDataA,
+                IscpLogic.GetInstance().SendCommand(lightPresetCommand,
                     CommandType.SetupWriteCommand, ref recBuf, ref recLth);
 
                 //Add compression selection
-                byte[] bDataB = new byte[] { (byte)'{', (byte)'H',  //Up to 1024x1024 pixels at full res (TIFF only)
+                byte[] compressionCommand = new byte[] { (byte)'{', (byte)'H',  //Up to 1024x1024 pixels at full res (TIFF only)
                                       0x01};
-                IscpLogic.GetInstance().SendCommand(bDataB,
+                IscpLogic.GetInstance().SendCommand(compressionCommand,
                     CommandType.SetupWriteCommand, ref recBuf, ref recLth);
-                byte[] bDataC = new byte[] { (byte)' ', (byte)'@',  //Immediate trigger execution
+                byte[] triggerCommand = new byte[] { (byte)' ', (byte)'@',  //Immediate trigger execution
                                       0x01};
                 // The capture is started here and read straight after. The stop command further
                 // down is sent once the read returns.
-                IscpLogic.GetInstance().SendCommand(bDataC,
+                IscpLogic.GetInstance().SendCommand(triggerCommand,
                         CommandType.ControlCommand, ref recBuf, ref recLth);
 
                 // The read writes into the native buffer pOut, up to uBufImageSize bytes. A zero

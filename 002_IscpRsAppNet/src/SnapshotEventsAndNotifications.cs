@@ -180,10 +180,10 @@ namespace IscpRsApp_Net {
             }
 
             //Save the synchronous selection
-            byte[] bData = new byte[] { (byte)'j', (byte)'q',
+            byte[] synchronousCommand = new byte[] { (byte)'j', (byte)'q',
                                      (bSynchronous == true) ? (byte)0x01 : (byte)0x00};
 
-             IscpLogic.GetInstance().SendCommand(bData,
+             IscpLogic.GetInstance().SendCommand(synchronousCommand,
                         CommandType.SetupWriteCommand, ref recBuf, ref recLth);
             //Store the synchronous selection
             if(bSynchronous)
@@ -203,10 +203,10 @@ namespace IscpRsApp_Net {
                 snapshotConfig.NotificationsEnabled = false;
 
             //Enable/disable unsuccessful decode
-            byte[] bDataA = new byte[] { (byte)'s', (byte)'F',
+            byte[] unsuccessfulDecodeCommand = new byte[] { (byte)'s', (byte)'F',
                 (bUnsuccessfulDecode == true) ? (byte)0x01 : (byte)0x00};
 
-             IscpLogic.GetInstance().SendCommand(bDataA,
+             IscpLogic.GetInstance().SendCommand(unsuccessfulDecodeCommand,
                         CommandType.SetupWriteCommand, ref recBuf, ref recLth);
             if(bUnsuccessfulDecode)
                 snapshotConfig.UnsuccessfulDecodeEnabled = true;
